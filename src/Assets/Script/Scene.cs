@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// 画像レイヤーのオブジェクト
+public class Scene : MonoBehaviour {
+}
