@@ -65,8 +65,7 @@ public class JobTests : PlayTest {
 	[Fact]
 	public void TheShelfPadlockOpensToItsCode() {
 		New();
-		Play("tap 135 620", "tap 540 610", "tap 85 645", "tap 85 645", "tap 85 645", "tap 195 645", "tap 300 645", "tap 515 645");
-		string shown = Play("tap 515 645");
+		string shown = Play(openShelfPadlock);
 		Assert.Contains("baseLayer CloseUp/PLATE_N_BINO\n", shown);
 		Assert.Contains("unlock keyChain", shown);
 		Assert.False(host.game.nankinLock);

@@ -8,6 +8,9 @@ using Xunit;
 
 // Plays the example's scenes with PlayerPrefs in a file of the test's own.
 public abstract class PlayTest : IDisposable {
+	// from the prison's north view: the shelf, its padlock, and the padlock's code 4 2 2 1 3
+	protected static readonly string[] openShelfPadlock = { "tap 135 620", "tap 540 610", "tap 85 645", "tap 85 645", "tap 85 645", "tap 195 645", "tap 300 645", "tap 515 645", "tap 515 645" };
+
 	readonly string prefs = Path.GetTempFileName();
 	protected Host host;
 

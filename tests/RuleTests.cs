@@ -100,7 +100,7 @@ public class RuleTests : PlayTest {
 	public void ResumingRestoresItemsLocksSceneAndPhotos() {
 		New();
 		Play("tap 478 450", "tap 300 650", "click goBack", "click goBack", "click item1", "tap 300 650");
-		Play("tap 135 620", "tap 540 610", "tap 85 645", "tap 85 645", "tap 85 645", "tap 195 645", "tap 300 645", "tap 515 645", "tap 515 645");
+		Play(openShelfPadlock);
 		Engine.Quit();
 		string shown = Run();
 		Assert.Contains("baseLayer CloseUp/PLATE_N_BINO\n", shown);
