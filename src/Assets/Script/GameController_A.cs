@@ -1244,7 +1244,7 @@ public partial class GameController : MonoBehaviour {
 				if(sceneName=="PRISONEXIT"){
 					if(CheckTouchPos(plateExitPos)){
 						if(plateExit){
-							if(hotItemName=="NANKINPLUG"){
+							if(hotItemName=="DRIVER"){
 								StartCoroutine (PrisonExitAnime());
 								return;
 							}
