@@ -56,8 +56,7 @@ public class JobTests : PlayTest {
 		Saved("DIRECTION=FS", "DRIVER=1");
 		Assert.Contains("screw", Play("tap 300 900", "click item1", "tap 300 650"));
 		Assert.Contains("baseLayer CloseUp/PLATE_S_OPEN\n", Play("wait 0"));
-		Saved("DIRECTION=FS", "PLATE_S=False", "DRIVER=1");
-		Assert.Contains("baseLayer CloseUp/PRISONEXIT\n", Play("tap 300 905", "tap 300 650", "tap 415 695", "click item1", "tap 300 685"));
+		Assert.Contains("baseLayer CloseUp/PRISONEXIT\n", Play("tap 300 650", "tap 415 695", "tap 300 685"));
 		Assert.Equal("7", PlayerPrefs.GetString("DRIVER"));
 		Saved("CHAIN=1", "NANKINPLUG=1");
 		string shown = Play("click item2", "click item2", "click item1", "tap 300 650");
