@@ -39,9 +39,9 @@ public partial class GameController : MonoBehaviour {
 			tipsNum = 65;
 		} else if(!doorWindowGimmick){
 			tipsNum = 66;
-		} else if(GetItemStatus("DRIVER")==0){
+		} else if(GetItemStatus("DRIVER")==ORIGIN){
 			tipsNum = 67;
-		} else if(GetItemStatus("NANKINPLUG")==0){
+		} else if(GetItemStatus("NANKINPLUG")==ORIGIN){
 			tipsNum = 68;
 		} else if(plateExit){
 			tipsNum = 69;
@@ -49,7 +49,7 @@ public partial class GameController : MonoBehaviour {
 			tipsNum = 70;
 		} else if(!doorWindowGimmick2){
 			tipsNum = 71;
-		} else if(GetItemStatus("REDKEY")==0){
+		} else if(GetItemStatus("REDKEY")==ORIGIN){
 			tipsNum = 72;
 		} else if(nextLock){
 			tipsNum = 73;

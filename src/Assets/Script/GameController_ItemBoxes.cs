@@ -172,7 +172,7 @@ public partial class GameController : MonoBehaviour {
 	private void ListUpOwnItems() {
 		ClearOwnItems ();
 		for (int i = 0; i < item.Length; i++) {
-			if(item[i].itemStatus==1) {
+			if(item[i].itemStatus==OWNED) {
 				for (int j = 0; j < ownItem.Length; j++) {
 					if(ownItem[j].itemName=="BLANK") {
 						ownItem[j]=item[i];

@@ -99,17 +99,17 @@ public partial class GameController : MonoBehaviour {
 						if(nankinLock){
 							ol2Str="FN_LOCKED";
 						}else{
-							if(GetItemStatus("BINO")==0){
+							if(GetItemStatus("BINO")==ORIGIN){
 								ol2Str="FN_BINO";
 							}
-							if(GetItemStatus("NANKIN")==0){
+							if(GetItemStatus("NANKIN")==ORIGIN){
 								ol3Str="FN_FALLENLOCK";
 							}
 						}
 						if(doorWindowOpen){
-							if(doorWindowGimmick && GetItemStatus("LUNCH")==0){
+							if(doorWindowGimmick && GetItemStatus("LUNCH")==ORIGIN){
 								baseStr="FN_BREAD";
-							}else if(doorWindowGimmick2 && GetItemStatus("NIPPER")==0){
+							}else if(doorWindowGimmick2 && GetItemStatus("NIPPER")==ORIGIN){
 								baseStr="FN_WINDOWOPEN";
 							}
 						}
@@ -143,20 +143,20 @@ public partial class GameController : MonoBehaviour {
 	            }
 
 	            if (directionName == "GN") {
-					if(GetItemStatus("CHAIN")!=0){
+					if(GetItemStatus("CHAIN")!=ORIGIN){
 						baseStr="GN_NOCHAIN";
 					}
 	            } else if (directionName == "GE") {
 					if(dishMachineLock){
-						if(GetItemStatus("DISH")==7){
-							if(GetItemStatus("HAMMER")==7){
+						if(GetItemStatus("DISH")==DISPOSED){
+							if(GetItemStatus("HAMMER")==DISPOSED){
 								baseStr="GE_BROKENDISH";
 							}else{
 								baseStr="GE_DISH";
 							}
 						}
 					}else{
-						if(GetItemStatus("PURPLEKEY")==0){
+						if(GetItemStatus("PURPLEKEY")==ORIGIN){
 							baseStr="GE_OPEN_KEY";
 						}else{
 							baseStr="GE_OPEN";
@@ -164,7 +164,7 @@ public partial class GameController : MonoBehaviour {
 					}
 
 	            } else if (directionName == "GW") {
-					if(GetItemStatus("CHAIN")!=0){
+					if(GetItemStatus("CHAIN")!=ORIGIN){
 						baseStr="GW_NOCHAIN";
 					}
 	            } else if (directionName == "GS") {
@@ -178,7 +178,7 @@ public partial class GameController : MonoBehaviour {
 	            } else if (directionName == "HE") {
 	                if(nextLock){
 	                    baseStr="HE_LOCKED";
-	                }else if(GetItemStatus("HAMMER")==0){
+	                }else if(GetItemStatus("HAMMER")==ORIGIN){
 	                    baseStr="HE_HAMMER";
 	                }
 	            } else if (directionName == "HW") {
@@ -221,15 +221,15 @@ public partial class GameController : MonoBehaviour {
 				baseStr = sceneName;
 	            if(sceneName=="DISHMACHINE"){
 					if(dishMachineLock){
-						if(GetItemStatus("DISH")==7){
-							if(GetItemStatus("HAMMER")==7){
+						if(GetItemStatus("DISH")==DISPOSED){
+							if(GetItemStatus("HAMMER")==DISPOSED){
 								ol2Str="DISHMACHINE_BROKENDISH"+gimmickTrigger;
 							}else{
 								ol2Str="DISHMACHINE_DISH"+gimmickTrigger;
 							}
 						}
 					}else{
-						if(GetItemStatus("PURPLEKEY")==0){
+						if(GetItemStatus("PURPLEKEY")==ORIGIN){
 							baseStr="DISHMACHINE_OPEN_KEY";
 						}else{
 							baseStr="DISHMACHINE_OPEN";
@@ -240,26 +240,26 @@ public partial class GameController : MonoBehaviour {
 					if(nextLock){
 						baseStr="NEXTPLATE_LOCKED";
 					}else if(sceneLook){
-						if(GetItemStatus("HAMMER")==0){
+						if(GetItemStatus("HAMMER")==ORIGIN){
 							baseStr="NEXTPLATE_OPEN_HAMMER";
 						}else{
 							baseStr="NEXTPLATE_OPEN";
 						}
 					}else{
-						if(GetItemStatus("HAMMER")==0){
+						if(GetItemStatus("HAMMER")==ORIGIN){
 							baseStr="NEXTPLATE_HAMMER";
 						}
 					}
 	            }
 	            if(sceneName=="SHOWERBASE"){
 					if(sceneLook){
-						if(GetItemStatus("REDKEY")==0){
+						if(GetItemStatus("REDKEY")==ORIGIN){
 							baseStr="SHOWERBASE_OPEN_KEY";
 						}else{
 							baseStr="SHOWERBASE_OPEN";
 						}
 					}else{
-						if(GetItemStatus("REDKEY")==0){
+						if(GetItemStatus("REDKEY")==ORIGIN){
 							baseStr="SHOWERBASE_KEY";
 						}else{
 							baseStr="SHOWERBASE";
@@ -267,12 +267,12 @@ public partial class GameController : MonoBehaviour {
 					}
 	            }
 	            if(sceneName=="TOILET"){
-					if(GetItemStatus("CHAIN")!=0){
+					if(GetItemStatus("CHAIN")!=ORIGIN){
 						baseStr="TOILET_NOCHAIN";
 					}
 					if(toiletFlash){
 						ol2Str="TOILET_MARK";
-					}else if(GetItemStatus("CUPWATER")==7){
+					}else if(GetItemStatus("CUPWATER")==DISPOSED){
 						ol2Str="TOILET_WATER";
 					}
 	            }
@@ -288,17 +288,17 @@ public partial class GameController : MonoBehaviour {
 	                if(nankinLock){
 	                    baseStr="PLATE_N_LOCKED";
 	                }else if(sceneLook){
-						if(GetItemStatus("BINO")==0){
+						if(GetItemStatus("BINO")==ORIGIN){
 							baseStr="PLATE_N_OPEN_BINO";
-						}else if(GetItemStatus("MEMO")==0){
+						}else if(GetItemStatus("MEMO")==ORIGIN){
 							baseStr="PLATE_N_OPEN_MEMO";
 						}else{
 							baseStr="PLATE_N_OPEN";
 						}
 					}else{
-						if(GetItemStatus("BINO")==0){
+						if(GetItemStatus("BINO")==ORIGIN){
 							baseStr="PLATE_N_BINO";
-						}else if(GetItemStatus("MEMO")==0){
+						}else if(GetItemStatus("MEMO")==ORIGIN){
 							baseStr="PLATE_N_MEMO";
 						}
 					}
@@ -321,7 +321,7 @@ public partial class GameController : MonoBehaviour {
 	            if(sceneName=="PRISONEXIT" && plateExit){
 	                baseStr="PRISONEXIT_PLATE";
 	            }
-	            if(sceneName=="PRISONDUSTBOX" && GetItemStatus("CAMERA")==0){
+	            if(sceneName=="PRISONDUSTBOX" && GetItemStatus("CAMERA")==ORIGIN){
 	                baseStr="PRISONDUSTBOX_CAMERA";
 	            }
 	            if(sceneName=="PEEPHOLE" && sceneLook){
@@ -347,13 +347,13 @@ public partial class GameController : MonoBehaviour {
 	            }
 	            if(sceneName=="DOORWINDOW" && doorWindowOpen){
 					if(doorWindowGimmick2){
-						if(GetItemStatus("NIPPER")==0){
+						if(GetItemStatus("NIPPER")==ORIGIN){
 							baseStr="DOORWINDOW_NIPPER";
 						}else{
 							baseStr="DOORWINDOW_OPEN";
 						}
 					}else if(doorWindowGimmick){
-						if(GetItemStatus("LUNCH")==0){
+						if(GetItemStatus("LUNCH")==ORIGIN){
 							baseStr="DOORWINDOW_BREAD";
 						}else{
 							baseStr="DOORWINDOW_OPEN";
@@ -377,7 +377,7 @@ public partial class GameController : MonoBehaviour {
 	            }
 
 	            if(sceneName=="PRISONFLOOR"){
-					if(GetItemStatus("NANKIN")==0){
+					if(GetItemStatus("NANKIN")==ORIGIN){
 						baseStr="PRISONFLOOR_NANKIN";
 					}
 	            }
@@ -654,15 +654,15 @@ public partial class GameController : MonoBehaviour {
 				}
 			}
 			if(currentItemName=="LUNCH" && CheckTouchPos(allPos)){
-				SetItemStatus("CUP", 1, true);
-				SetItemStatus("DISH", 1, true);
-				SetItemStatus("LUNCH", 7, true);
+				SetItemStatus("CUP", OWNED, true);
+				SetItemStatus("DISH", OWNED, true);
+				SetItemStatus("LUNCH", DISPOSED, true);
 				GotItemProcedure ("BREAD", true);
 				return;
 			}
 			if(currentItemName=="BREAD" && CheckTouchPos(allPos)){
 				if(itemLook){
-					SetItemStatus("BREAD",7 , true);
+					SetItemStatus("BREAD", DISPOSED, true);
 					GotItemProcedure("DRIVER", true);
 					return;
 				}else{
@@ -677,14 +677,14 @@ public partial class GameController : MonoBehaviour {
 				}
 			}
 			if(currentItemName=="CHAIN" && CheckTouchPos(allPos) && hotItemName=="NANKINPLUG"){
-				SetItemStatus("CHAIN",7 , true);
-				SetItemStatus("NANKINPLUG",7 , true);
+				SetItemStatus("CHAIN", DISPOSED, true);
+				SetItemStatus("NANKINPLUG", DISPOSED, true);
 				GotItemProcedure("CHAINPLUG", true);
 				return;
 			}
 			if(currentItemName=="NANKINPLUG" && CheckTouchPos(allPos) && hotItemName=="CHAIN"){
-				SetItemStatus("CHAIN",7 , true);
-				SetItemStatus("NANKINPLUG",7 , true);
+				SetItemStatus("CHAIN", DISPOSED, true);
+				SetItemStatus("NANKINPLUG", DISPOSED, true);
 				GotItemProcedure("CHAINPLUG", true);
 				return;
 			}
@@ -707,15 +707,15 @@ public partial class GameController : MonoBehaviour {
 
 
 				if(directionName=="FN"){
-					if(CheckTouchPos(floorPos) && !nankinLock && GetItemStatus("NANKIN")==0){
+					if(CheckTouchPos(floorPos) && !nankinLock && GetItemStatus("NANKIN")==ORIGIN){
 						sceneName="PRISONFLOOR";
-					}else if(CheckTouchPos(plateNPos) && GetItemStatus("MEMO")==0){
+					}else if(CheckTouchPos(plateNPos) && GetItemStatus("MEMO")==ORIGIN){
 						sceneName="PLATE_N";
-					}else if(CheckTouchPos(dustBoxPos) && GetItemStatus("CAMERA")==0){
+					}else if(CheckTouchPos(dustBoxPos) && GetItemStatus("CAMERA")==ORIGIN){
 						sceneName="PRISONDUSTBOX";
 					}else if(CheckTouchPos(peepHolePos) && doorLock){
 						sceneName="PEEPHOLE";
-					}else if(CheckTouchPos(doorWindowPos) && GetItemStatus("NIPPER")==0){
+					}else if(CheckTouchPos(doorWindowPos) && GetItemStatus("NIPPER")==ORIGIN){
 						sceneName="DOORWINDOW";
 					}else if(CheckTouchPos(doorPos)){
 						if(doorLock){
@@ -737,7 +737,7 @@ public partial class GameController : MonoBehaviour {
 						sceneName="PLATE_E1";
 					}else if(CheckTouchPos(plateE2Pos) && plateExit){
 						sceneName="PLATE_E2";
-					}else if(CheckTouchPos(dustBoxEPos) && GetItemStatus("CAMERA")==0){
+					}else if(CheckTouchPos(dustBoxEPos) && GetItemStatus("CAMERA")==ORIGIN){
 						sceneName="PRISONDUSTBOX";
 					}
 				}else if(directionName=="FW"){
@@ -759,9 +759,9 @@ public partial class GameController : MonoBehaviour {
 				}
 
 				if(directionName=="GN"){
-					if(CheckTouchPos(showerBasePos) && GetItemStatus("REDKEY")==0){
+					if(CheckTouchPos(showerBasePos) && GetItemStatus("REDKEY")==ORIGIN){
 						sceneName="SHOWERBASE";
-					}else if(CheckTouchPos(toiletNPos) && GetItemStatus("CHAIN")==0){
+					}else if(CheckTouchPos(toiletNPos) && GetItemStatus("CHAIN")==ORIGIN){
 						sceneName="TOILET";
 					}else if(CheckTouchPos(windowNPos)){
 						sceneName="BATHROOMWINDOW";
@@ -771,14 +771,14 @@ public partial class GameController : MonoBehaviour {
 						fadeFlag=true;
 						sceneName="HOLE_S";
 						SaveData();
-					}else if(CheckTouchPos(dishMachinePos) && GetItemStatus("PURPLEKEY")==0){
+					}else if(CheckTouchPos(dishMachinePos) && GetItemStatus("PURPLEKEY")==ORIGIN){
 						gimmickTrigger=0;
 						sceneName="DISHMACHINE";
 					}
 	            }else if(directionName=="GW"){
-					if(CheckTouchPos(toiletWPos) && GetItemStatus("CHAIN")==0){
+					if(CheckTouchPos(toiletWPos) && GetItemStatus("CHAIN")==ORIGIN){
 						sceneName="TOILET";
-					}else if(CheckTouchPos(sinkPos) && GetItemStatus("CUPWATER")==0){
+					}else if(CheckTouchPos(sinkPos) && GetItemStatus("CUPWATER")==ORIGIN){
 						sceneName="SINK";
 					}else if(CheckTouchPos(windowWPos)){
 						sceneName="BATHROOMWINDOW";
@@ -797,7 +797,7 @@ public partial class GameController : MonoBehaviour {
 				if(directionName=="HN"){
 
 	            }else if(directionName=="HE"){
-					if(CheckTouchPos(nextLockPos) && GetItemStatus("HAMMER")==0){
+					if(CheckTouchPos(nextLockPos) && GetItemStatus("HAMMER")==ORIGIN){
 	                    sceneName="NEXTPLATE";
 					}
 	            }else if(directionName=="HW"){
@@ -816,8 +816,8 @@ public partial class GameController : MonoBehaviour {
 				if(sceneName=="DISHMACHINE"){
 					if(CheckTouchPos(dishOpenPos)){
 						if(dishMachineLock){
-							if(GetItemStatus("DISH")==7){
-								if(GetItemStatus("HAMMER")==7){
+							if(GetItemStatus("DISH")==DISPOSED){
+								if(GetItemStatus("HAMMER")==DISPOSED){
 									gimmickTrigger++;
 									clickSound.Play();
 									SetScene();
@@ -826,7 +826,7 @@ public partial class GameController : MonoBehaviour {
 									}
 								}else{
 									if(hotItemName=="HAMMER"){
-										SetItemStatus("HAMMER",7 , true);
+										SetItemStatus("HAMMER", DISPOSED, true);
 										gimmickTrigger=0;
 										crackSound.Play();
 										SetScene();
@@ -843,12 +843,12 @@ public partial class GameController : MonoBehaviour {
 								return;
 							}else if(hotItemName=="DISH"){
 								dropSound.Play();
-								SetItemStatus("DISH",7 , true);
+								SetItemStatus("DISH", DISPOSED, true);
 								SetScene();
 								SaveData();
 								return;
 							}
-						}else if(GetItemStatus("PURPLEKEY")==0){
+						}else if(GetItemStatus("PURPLEKEY")==ORIGIN){
 							GotItemProcedure("PURPLEKEY", true);
 						}
 					}
@@ -860,7 +860,7 @@ public partial class GameController : MonoBehaviour {
 						}else{
 							moveSound.Play();
 							StartCoroutine(MomentAnime("CloseUp/TOILET_FLASH",0.3f));
-							if(!toiletFlash && GetItemStatus("CUPWATER")==7){
+							if(!toiletFlash && GetItemStatus("CUPWATER")==DISPOSED){
 								StartCoroutine(ToiletAnime());
 							}
 						}						
@@ -873,7 +873,7 @@ public partial class GameController : MonoBehaviour {
 						}else{
 							if(hotItemName=="CUPWATER"){
 								waterSound.Play();
-								SetItemStatus("CUPWATER",7 , true);
+								SetItemStatus("CUPWATER", DISPOSED, true);
 								SaveData();
 								SetScene();
 								return;
@@ -907,7 +907,7 @@ public partial class GameController : MonoBehaviour {
 					if(sceneLook){
 						if(CheckTouchPos(waterPos)){
 							if(hotItemName=="CUP"){
-								SetItemStatus("CUP",7 , true);
+								SetItemStatus("CUP", DISPOSED, true);
 								GotItemProcedure("CUPWATER", true);
 							}
 						}
@@ -972,7 +972,7 @@ public partial class GameController : MonoBehaviour {
 					if(sceneLook){
 						if(CheckTouchPos(showerDrainPos)){
 							if(hotItemName=="CHAINPLUG"){
-								SetItemStatus("CHAINPLUG",7 , true);
+								SetItemStatus("CHAINPLUG", DISPOSED, true);
 								GotItemProcedure("REDKEY", true);
 								return;
 							}
@@ -995,7 +995,7 @@ public partial class GameController : MonoBehaviour {
 
 				if(sceneName=="PRISONFLOOR"){
 					if(CheckTouchPos(allPos)){
-						if(GetItemStatus("NANKIN")==0){
+						if(GetItemStatus("NANKIN")==ORIGIN){
 							GotItemProcedure("NANKIN", true);
 							return;
 						}
@@ -1016,7 +1016,7 @@ public partial class GameController : MonoBehaviour {
 					if(doorWindowOpen){
 						if(doorWindowGimmick2){
 							if(CheckTouchPos(allPos)){
-								if(GetItemStatus("NIPPER")==0){
+								if(GetItemStatus("NIPPER")==ORIGIN){
 									doorWindowOpen=false;
 									GotItemProcedure("NIPPER", true);
 									return;
@@ -1024,7 +1024,7 @@ public partial class GameController : MonoBehaviour {
 							}
 						}else if(doorWindowGimmick){
 							if(CheckTouchPos(allPos)){
-								if(GetItemStatus("LUNCH")==0){
+								if(GetItemStatus("LUNCH")==ORIGIN){
 									doorWindowOpen=false;
 									GotItemProcedure("LUNCH", true);
 									return;
@@ -1047,7 +1047,7 @@ public partial class GameController : MonoBehaviour {
 									gimmickTrigger=0;
 								}
 							}else{
-								if(gimmickTrigger==4&& GetItemStatus("BINO")!=0){
+								if(gimmickTrigger==4&& GetItemStatus("BINO")!=ORIGIN){
 									gimmickTrigger=0;
 									StartCoroutine (DoorWindowAnime());
 								}else{
@@ -1123,7 +1123,7 @@ public partial class GameController : MonoBehaviour {
 
 				if(sceneName=="PRISONDUSTBOX"){
 					if(CheckTouchPos(allPos)){
-						if(GetItemStatus("CAMERA")==0){
+						if(GetItemStatus("CAMERA")==ORIGIN){
 							GotItemProcedure("CAMERA", true);
 							return;
                         }
@@ -1140,11 +1140,11 @@ public partial class GameController : MonoBehaviour {
 					}else{
 						if(sceneLook){
 							if(CheckTouchPos(plateOpenPos)){
-								if(GetItemStatus("BINO")==0){
+								if(GetItemStatus("BINO")==ORIGIN){
 									GotItemProcedure("BINO", true);
 									return;
 								}else{
-									if(CheckTouchPos(memoPos) && GetItemStatus("MEMO")==0){
+									if(CheckTouchPos(memoPos) && GetItemStatus("MEMO")==ORIGIN){
 										GotItemProcedure("MEMO", true);
 										return;
 			                        }
@@ -1176,7 +1176,7 @@ public partial class GameController : MonoBehaviour {
 					}else{
 						if(sceneLook){
 							if(CheckTouchPos(plateOpenPos)){
-								if(GetItemStatus("HAMMER")==0){
+								if(GetItemStatus("HAMMER")==ORIGIN){
 									GotItemProcedure("HAMMER", true);
 									return;
 								}else{
@@ -1580,8 +1580,8 @@ public partial class GameController : MonoBehaviour {
 		disabledUI = false;
         unlock2Sound.Play ();
         doorLock=false;
-		SetItemStatus("REDKEY", 7, true);
-		SetItemStatus("BINO", 7, true);
+		SetItemStatus("REDKEY", DISPOSED, true);
+		SetItemStatus("BINO", DISPOSED, true);
         SaveData ();
 		SetScene ();
 	}
@@ -1594,7 +1594,7 @@ public partial class GameController : MonoBehaviour {
 		disabledUI = false;
 		unlock2Sound.Play ();
 		bathroomDoorLock=false;
-		SetItemStatus("PURPLEKEY", 7, true);
+		SetItemStatus("PURPLEKEY", DISPOSED, true);
 		SaveData ();
 		SetScene ();
 	}
@@ -1643,7 +1643,7 @@ public partial class GameController : MonoBehaviour {
 		wirecutSound.Play ();
 		yield return new WaitForSeconds (1.0f);
 		disabledUI=false;
-		SetItemStatus("NIPPER", 7, true);
+		SetItemStatus("NIPPER", DISPOSED, true);
 		GotItemProcedure("CHAIN", true);			
 
 		
@@ -1657,7 +1657,7 @@ public partial class GameController : MonoBehaviour {
 		disabledUI=false;
 		metallicSound.Play ();
 		plateExit=false;
-		SetItemStatus("DRIVER", 7, true);
+		SetItemStatus("DRIVER", DISPOSED, true);
 		SaveData ();
 		SetScene ();
 	}
@@ -1684,7 +1684,7 @@ public partial class GameController : MonoBehaviour {
 		yield return new WaitForSeconds (0.5f);
 		disabledUI = false;
 		num1 = num2 = num3 = num4 = num5 = 1;
-		SetItemStatus("NANKIN", 7, true);
+		SetItemStatus("NANKIN", DISPOSED, true);
 		GotItemProcedure("NANKINPLUG", true);			
 		SaveData ();
 		SetScene ();
@@ -1728,7 +1728,7 @@ public partial class GameController : MonoBehaviour {
 			doorWindowGimmick2=true;
 		}else{
 			doorWindowGimmick=true;
-			SetItemStatus("MEMO", 7, true);
+			SetItemStatus("MEMO", DISPOSED, true);
 		}
 
 		doorWindowOpen=true;
@@ -1840,7 +1840,7 @@ public partial class GameController : MonoBehaviour {
 		currentItemName = str;
 		hotItemName = "BLANK";
 		itemMode = true;
-		SetItemStatus (str, 1, true);
+		SetItemStatus (str, OWNED, true);
 	}
 	//ステータス変更とセーブを一行で呼び出せる
 	public void SetItemStatus(string itemName, int val, bool clearSelect) {
@@ -1917,7 +1917,7 @@ public partial class GameController : MonoBehaviour {
 				return item[i].itemStatus;
 			}
 		}
-		return 0;
+		return ORIGIN;
 	}
 
 	private void ChangeDirectionButton(){
