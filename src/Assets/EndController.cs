@@ -202,11 +202,8 @@ public class EndController : MonoBehaviour
 
 	void AdjustTouchPoint()
 	{
-		int w = Screen.width;
-		int h = Screen.height;
-
-		adjustWidth = refWidth / w;
-		adjustHeight = refHeight / h;
+		adjustWidth = refWidth / Screen.width;
+		adjustHeight = refHeight / Screen.height;
 	}
 
 	bool StrToBool(string str)

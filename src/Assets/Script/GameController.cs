@@ -415,9 +415,7 @@ public partial class GameController : MonoBehaviour {
 		
 		searchSound.Play ();
 
-		string d,f;
-		
-		d = directionName.Substring (1, 1);
+		string d = directionName.Substring (1, 1);
 		
 		if (d == "N") {
 			d = "E";
@@ -433,8 +431,7 @@ public partial class GameController : MonoBehaviour {
 		
 		directionName = directionName.Substring (0, 1) + d;
 		
-		f = directionName.Substring (0, 1);
-		if (f == "1") {
+		if (directionName.Substring (0, 1) == "1") {
 			gimmickTrigger++;
 			if (gimmickTrigger >= 3) {
 				StartCoroutine (EndAnime ());
@@ -451,9 +448,7 @@ public partial class GameController : MonoBehaviour {
 		
 		searchSound.Play ();
 
-		string d,f;
-		
-		d = directionName.Substring (1, 1);
+		string d = directionName.Substring (1, 1);
 		
 		if (d == "N") {
 			d = "W";
@@ -469,8 +464,7 @@ public partial class GameController : MonoBehaviour {
 
 		directionName = directionName.Substring (0, 1) + d;
 		
-		f = directionName.Substring (0, 1);
-		if (f == "1") {
+		if (directionName.Substring (0, 1) == "1") {
 			gimmickTrigger++;
 			if (gimmickTrigger >= 3) {
 				StartCoroutine (EndAnime ());

@@ -1817,9 +1817,7 @@ public partial class GameController : MonoBehaviour {
 	}
 	//指定Spriteに画像を貼りつける
 	private void SetSceneImage (string imgName, int i) {
-		Sprite s;
-
-		s=Resources.Load<Sprite> (imgName);
+		Sprite s=Resources.Load<Sprite> (imgName);
 		switch (i) {
 		case 0: baseSprite.sprite=s;break;
 		case 1: ol1Sprite.sprite=s;break;
@@ -1984,11 +1982,8 @@ public partial class GameController : MonoBehaviour {
 	}
 	
 	private void AdjustTouchPoint() {
-		int w, h;
-		w = Screen.width;
-		h = Screen.height;
-		adjustWidth = refWidth / w;
-		adjustHeight = refHeight / h;
+		adjustWidth = refWidth / Screen.width;
+		adjustHeight = refHeight / Screen.height;
 	}
 
 	private bool StrToBool(string str) {
