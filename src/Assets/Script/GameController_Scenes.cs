@@ -1745,15 +1745,15 @@ public partial class GameController : MonoBehaviour {
 		SceneManager.LoadScene ("End");
 	}
 	//汎用のDisableな変化画像をその時間表示する
-	private IEnumerator MomentAnime(string SceneName,float tm) {
+	private IEnumerator MomentAnime(string imgName,float seconds) {
 
-		SetSceneImage (SceneName, 1);
-		yield return new WaitForSeconds (tm);
+		SetSceneImage (imgName, 1);
+		yield return new WaitForSeconds (seconds);
 		SetScene ();
 	}
 	//ボタンのオンオフ
-	private void SwitchButtons (bool bl) {
-		if (bl) {
+	private void SwitchButtons (bool onOff) {
+		if (onOff) {
             buttonStat = true;
 			turnRightButton.gameObject.SetActive (true);
 			turnLeftButton.gameObject.SetActive (true);
@@ -1858,7 +1858,7 @@ public partial class GameController : MonoBehaviour {
 		SaveData ();
 	}
 
-	private IEnumerator FadeIn(float intervalTime, float excecuteTime, bool shortCut) {
+	private IEnumerator FadeIn(float intervalTime, float executeTime, bool shortCut) {
 
 		disabledUI = true;
 
@@ -1876,9 +1876,9 @@ public partial class GameController : MonoBehaviour {
 			fadingSprite.sprite=Resources.Load <Sprite>("ETC/FADINGMASK");
 		}
 		if (shortCut) {
-			StartCoroutine (ShortCuts(excecuteTime));
+			StartCoroutine (ShortCuts(executeTime));
 		}
-		time = fadetime = excecuteTime;
+		time = fadetime = executeTime;
 		fadingAlpha = 1f;
 		
 		fadingSprite.material.color = new Color (1, 1, 1, fadingAlpha);
@@ -1893,8 +1893,8 @@ public partial class GameController : MonoBehaviour {
 			fadingSprite.material.color = new Color (1, 1, 1, fadingAlpha);
 		}
 	}
-	private IEnumerator ShortCuts(float excecuteTime) {
-		yield return new WaitForSeconds (excecuteTime/2);
+	private IEnumerator ShortCuts(float executeTime) {
+		yield return new WaitForSeconds (executeTime/2);
 		disabledUI = false;
 	}
 

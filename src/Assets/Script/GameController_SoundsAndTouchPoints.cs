@@ -64,7 +64,7 @@ public partial class GameController : MonoBehaviour {
 		//peephole
 		peepHolePos = new TouchPoint (250, 670, 350, 740);
 		lookRoomPos = new TouchPoint (70, 620, 530, 760);
-		//Dooorwindow
+		//doorwindow
 		doorWindowPos = new TouchPoint(250, 450, 350, 520);
 		doorWindow1Pos = new TouchPoint(30, 695, 300, 860);
 		doorWindow2Pos = new TouchPoint(30, 530, 300, 695);
