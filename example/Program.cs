@@ -1,4 +1,4 @@
-// The start: does Unity's part for the Game and End scenes. It builds the objects that each scene
+// Does Unity's part for the Game and End scenes. It builds the objects that each scene
 // holds, feeds taps and button clicks to the scripts, runs the stand-in engine's frames and prints
 // what a player would see. dotnet run --project example [-- End], one command a line on input.
 using System;

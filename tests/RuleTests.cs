@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules that the jobs rest on, related cases grouped.
+// The rules that the features rest on: wrong codes and orders, tips, hidden buttons, paging, photos, saves and the end.
 public class RuleTests : PlayTest {
 	[Fact]
 	public void AWrongCodeLeavesEachLockShut() {

@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of DESIGN.md's list, played as a player plays it.
-public class JobTests : PlayTest {
+// What a player does in the game, a test each, played as a player plays it.
+public class FeatureTests : PlayTest {
 	[Fact]
 	public void NewGameFadesTheTitleInOverThePrison() {
 		string shown = New();
