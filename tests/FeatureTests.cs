@@ -137,6 +137,8 @@ public class FeatureTests : PlayTest {
 		Assert.Equal(2, PlayerPrefs.GetInt("CHAPTERNUM"));
 		Assert.Contains("EndScene ETC/ENDSCENE_VENDREDI2\nthankYou ETC/END_FRIDAY\ncopyRight ETC/COPYRIGHT\nbuttons information\n", NewScene("End", "FROMINFO=True"));
 		Assert.Equal("False", PlayerPrefs.GetString("FROMINFO"));
+		Assert.Contains("EndScene ETC/ENDSCENE_VENDREDI\n", Play("wait 1000"));
+		Assert.Contains("EndScene ETC/ENDSCENE_VENDREDI\n", Play("wait 5"));
 	}
 
 	[Fact]

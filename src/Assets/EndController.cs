@@ -179,6 +179,7 @@ public class EndController : MonoBehaviour
 			yield return new WaitForSeconds (5f);    
 			endSceneSprite.sprite = Resources.Load<Sprite> ("ETC/ENDSCENE_VENDREDI");
 			yield return new WaitForSeconds (5f);    
+			lp++;
 		}
 	}
 
